@@ -66,7 +66,7 @@ namespace OpenInDB
             this.defaultCapturesChkBox.Name = "defaultCapturesChkBox";
             this.defaultCapturesChkBox.Size = new System.Drawing.Size(161, 17);
             this.defaultCapturesChkBox.TabIndex = 21;
-            this.defaultCapturesChkBox.Text = "Save Captures in App Folder";
+            this.defaultCapturesChkBox.Text = "Save Captures in DOSBox's Default Folder";
             this.toolTip.SetToolTip(this.defaultCapturesChkBox, "Selects DOSBox's default %LocalAppData% captures folder");
             this.defaultCapturesChkBox.UseVisualStyleBackColor = true;
             this.defaultCapturesChkBox.CheckedChanged += new System.EventHandler(this.DefaultCapturesChkBox_CheckedChanged);
@@ -139,7 +139,7 @@ namespace OpenInDB
             this.doNotAskChkBox.Name = "doNotAskChkBox";
             this.doNotAskChkBox.Size = new System.Drawing.Size(192, 17);
             this.doNotAskChkBox.TabIndex = 1140;
-            this.doNotAskChkBox.Text = "Check for Missing Options Shortcut";
+            this.doNotAskChkBox.Text = "Do Not Check for Missing Options Shortcut";
             this.doNotAskChkBox.UseVisualStyleBackColor = true;
             this.doNotAskChkBox.CheckedChanged += new System.EventHandler(this.DoNotAskChkBox_CheckedChanged);
             // 

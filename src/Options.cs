@@ -130,7 +130,7 @@ namespace OpenInDB
 
         /// <summary>
         /// Any result other than Cancel is taken as the new path. The dialog starts at
-        /// lastBrowsePath, which this form does not update.
+        /// lastBrowsePath, the folder chosen last.
         /// </summary>
         private void FolderBrowseBtn_Click(object sender, EventArgs e)
         {
@@ -145,6 +145,7 @@ namespace OpenInDB
             }
 
             capturesPathTxtBox.Text = dlg.SelectedPath;
+            Properties.Settings.Default.lastBrowsePath = dlg.SelectedPath;
         }
 
         private void AddToDesktopChkBox_CheckedChanged(object sender, EventArgs e)
@@ -192,9 +193,8 @@ namespace OpenInDB
         }
 
         /// <summary>
-        /// Overwrites db.ini with fixed contents and discards manual edits. The captures entry is
-        /// always the relative folder Captures, whatever the text box holds. Keep this in step with
-        /// Program.WriteDBini.
+        /// Overwrites db.ini and discards manual edits. The captures entry is the folder in the
+        /// text box. Keep this in step with Program.WriteDBini.
         /// </summary>
         private static void WriteDBini()
         {
@@ -208,7 +208,7 @@ namespace OpenInDB
                 + "\r\n"
                 + "[dosbox]\r\n"
                 + "machine= svga_s3\r\n"
-                + "captures= Captures" + "\r\n"
+                + "captures= " + captures + "\r\n"
                 + "\r\n"
                 + "[render]\r\n"
                 + "scaler= normal3x" + "\r\n"

@@ -131,9 +131,7 @@ namespace OpenInDB
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
 
-                            // Launch failures go to error.log, unlike INI write failures, which go
-                            // to Visual_Composer_error.log.
-                            using (StreamWriter writeLog = new StreamWriter(appPath + "\\error.log", true))
+                            using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
                             {
                                 writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
                             }
@@ -147,7 +145,8 @@ namespace OpenInDB
         }
 
         /// <summary>
-        /// Same content as Options.WriteDBini; change both together.
+        /// Same content as Options.WriteDBini, but with the fixed captures folder Captures, since no
+        /// folder has been chosen here; change both together.
         /// </summary>
         private static void WriteDBini()
         {
