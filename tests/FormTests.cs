@@ -55,8 +55,9 @@ namespace OpenInDB.Tests
             // Yes creates the shortcut that Program checks for, not on the Desktop unless asked.
             Settings.Default.addToDesktop = false;
             Control<Button>(Show(new MsgBox()), "yesBtn").PerformClick();
-            Assert.Contains("Local path\t\t\t: " + Application.ExecutablePath, Lnkinfo(link));
-            Assert.Contains("Command line arguments\t\t: Options", Lnkinfo(link));
+            string shortcut = Lnkinfo(link);
+            Assert.Contains("Local path\t\t\t: " + Application.ExecutablePath, shortcut);
+            Assert.Contains("Command line arguments\t\t: Options", shortcut);
             Assert.False(File.Exists(desktopLink));
 
             Settings.Default.addToDesktop = true;
