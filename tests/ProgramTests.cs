@@ -121,6 +121,9 @@ namespace OpenInDB.Tests
             info.UseShellExecute = false;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["HOME"] = Path.Combine(app, "home");
+            // The form tests point these at their own folder in this process; the program keeps to HOME.
+            info.EnvironmentVariables.Remove("XDG_DATA_HOME");
+            info.EnvironmentVariables.Remove("XDG_CONFIG_HOME");
             return Process.Start(info);
         }
 
