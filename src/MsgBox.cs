@@ -13,7 +13,7 @@ namespace OpenInDB
     {
         // Application properties
         private static readonly string assembPath = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        private static readonly string appPath = System.IO.Path.GetDirectoryName(assembPath).Replace("%20", " ");
+        private static readonly string appPath = Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(assembPath));
         private static readonly string appFilePath = Process.GetCurrentProcess().MainModule.FileName;
         private static readonly string appBaseName = Path.GetFileNameWithoutExtension(appFilePath);
         /// <summary>
@@ -72,10 +72,14 @@ namespace OpenInDB
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
 
-                using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + Program.fileLegalAppTitle + "_error.log", true))
+                try
                 {
-                    writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                    using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + Program.fileLegalAppTitle + "_error.log", true))
+                    {
+                        writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                    }
                 }
+                catch { }
             }
         }
     }

@@ -11,10 +11,9 @@ namespace OpenInDB
         // Application properties
         private static readonly string assembPath = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
         /// <summary>
-        /// Uri.AbsolutePath percent-escapes the path. Only %20 is turned back into a space, so any
-        /// other escaped character stays escaped.
+        /// Uri.AbsolutePath percent-escapes the path, so every escaped character is turned back.
         /// </summary>
-        private static readonly string appPath = System.IO.Path.GetDirectoryName(assembPath).Replace("%20"," ");
+        private static readonly string appPath = Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(assembPath));
         private static readonly string dbPath = appPath + "\\" + "DB.EXE";
         private static readonly string confFilePath = appPath + "\\" + "db.ini";
         private static readonly string localAppData = System.Environment.GetEnvironmentVariable("LocalAppData");
@@ -244,11 +243,16 @@ namespace OpenInDB
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
 
-                // Failures are appended to Visual_Composer_error.log in the app folder.
-                using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
+                // Failures are appended to Visual_Composer_error.log in the app folder, when it can be
+                // written; the warning above has been shown either way.
+                try
                 {
-                    writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                    using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
+                    {
+                        writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                    }
                 }
+                catch { }
             }
         }
     }

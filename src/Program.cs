@@ -15,7 +15,7 @@ namespace OpenInDB
     {
         // Application properties
         private static readonly string assembPath = new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath;
-        private static readonly string appPath = System.IO.Path.GetDirectoryName(assembPath).Replace("%20", " ");
+        private static readonly string appPath = Uri.UnescapeDataString(System.IO.Path.GetDirectoryName(assembPath));
         private static readonly string appFilePath = Process.GetCurrentProcess().MainModule.FileName;
         private static readonly string appFileName = Path.GetFileName(appPath);
         private static readonly string appBaseName = Path.GetFileNameWithoutExtension(appFilePath);
@@ -131,10 +131,14 @@ namespace OpenInDB
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Warning);
 
-                            using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
+                            try
                             {
-                                writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                                using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
+                                {
+                                    writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                                }
                             }
+                            catch { }
                         }
 
 
@@ -196,10 +200,14 @@ namespace OpenInDB
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
 
-                using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
+                try
                 {
-                    writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                    using (StreamWriter writeLog = new StreamWriter(appPath + "\\" + fileLegalAppTitle + "_error.log", true))
+                    {
+                        writeLog.WriteLine("Error: " + DateTime.Now.ToString("MM / dd / yyyy, h: mm:ss tt") + " " + messageChunk);
+                    }
                 }
+                catch { }
             }
         }
     }

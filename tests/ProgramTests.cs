@@ -13,7 +13,8 @@ namespace OpenInDB.Tests
     /// </summary>
     public class ProgramTests : IDisposable
     {
-        private readonly string app = Path.Combine(Path.GetTempPath(), "openindb-" + Guid.NewGuid().ToString("N"));
+        // A folder name with a letter that a URI escapes, as an install folder may have.
+        private readonly string app = Path.Combine(Path.GetTempPath(), "openindb-\u00fc-" + Guid.NewGuid().ToString("N"));
         private readonly string recordedStart;
 
         public ProgramTests()
@@ -75,10 +76,28 @@ namespace OpenInDB.Tests
         {
             Process program = Start("Options");
 
+            Click("^AdLib Visual Composer Options$", "^Write INI$");
             Click("^AdLib Visual Composer Options$", "^Cancel$");
 
             Assert.Equal(0, Run(program));
             Assert.False(File.Exists(recordedStart));
+            Assert.Contains("\r\ncaptures= " + app + "\\Captures\r\n", File.ReadAllText(Path.Combine(app, "db.ini")));
+        }
+
+        [Fact]
+        public void UnwritableIniAndLogWarnWithoutEndingTheProgram()
+        {
+            Directory.CreateDirectory(Path.Combine(app, "db.ini"));
+            Directory.CreateDirectory(Path.Combine(app, "Visual_Composer_error.log"));
+            Process program = Start("Options");
+
+            // Program writes the missing db.ini first, then Options' Write INI tries again.
+            Click("^Error$", "^OK$");
+            Click("^AdLib Visual Composer Options$", "^Write INI$");
+            Xdotool("search --sync --onlyvisible --name \"^Error$\" sleep 0.5 key Return");
+            Click("^AdLib Visual Composer Options$", "^Cancel$");
+
+            Assert.Equal(0, Run(program));
         }
 
         [Fact]
@@ -108,7 +127,8 @@ namespace OpenInDB.Tests
 
             Assert.Equal(0, Run(program));
             string userConfig = Path.Combine(app, "home", ".local", "share", "OpenInDB_evidencehere", "1.0.0.0", "user.config");
-            Assert.Contains("access(\"" + userConfig + "\", R_OK)", File.ReadAllText(Path.Combine(app, "calls.txt")));
+            // strace writes the bytes of a non-ASCII letter in octal.
+            Assert.Contains("access(\"" + userConfig.Replace("\u00fc", "\\303\\274") + "\", R_OK)", File.ReadAllText(Path.Combine(app, "calls.txt")));
         }
 
         private Process Start(string arguments, string straceOptions = null)
