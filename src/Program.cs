@@ -41,7 +41,7 @@ namespace OpenInDB
         static void Main(string[] args)
         {
             //Open options with ctrl keypress
-            if ((int)(Keyboard.Modifiers & ModifierKeys.Control) > 0)
+            if ((Keyboard.Modifiers & ModifierKeys.Control) > 0)
             {
                 // Holding Ctrl opens options only; the emulator is not started in this run.
                 Form openOptions = new Options();
