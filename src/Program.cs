@@ -53,7 +53,7 @@ namespace OpenInDB
             else
             {
                 //Check if ini file exists
-                if (!System.IO.File.Exists(appPath + "\\db.ini"))
+                if (!System.IO.File.Exists(confFilePath))
                 {
                     // Written only when missing, so an existing db.ini, hand edits included, is
                     // left alone.
@@ -101,7 +101,7 @@ namespace OpenInDB
                 {
                     // Without DB.EXE beside the launcher, nothing is started and no message is
                     // shown.
-                    if (System.IO.File.Exists(appPath + "\\" + "DB.EXE"))
+                    if (System.IO.File.Exists(dbPath))
                     {
 
                         var process = new Process();
